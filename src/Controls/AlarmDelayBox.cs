@@ -74,10 +74,10 @@ namespace LanroVel.Controls
                 {
                     // Example: 1500 gives day 1 with 60 left, then hour 1 and minute 0.
                     int day = minutes / 1440;
+                    int minute = minutes - day * 1440;
                     // Each index assignment raises the change handler, which recomputes minutes
                     // from the boxes; after the last one it matches the clamped value.
                     cbxDay.SelectedIndex = day;
-                    int minute = minutes - day * 1440;
 
                     int hour = minute / 60;
                     cbxHour.SelectedIndex = hour;

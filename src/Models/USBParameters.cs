@@ -2301,9 +2301,9 @@ namespace LanroVel.Models
                     default:
                         break;
                 }
-                // Runs after the switch, so its result replaces the IsCompatible value every case
-                // assigned. Only model 12289 ends up true.
-                this.IsCompatible = IsWeldaniaPro();
+                // Runs after the switch and keeps the IsCompatible value every case assigned;
+                // model 12289 is compatible too.
+                this.IsCompatible |= IsWeldaniaPro();
             }
         }
         #endregion
@@ -6725,7 +6725,7 @@ namespace LanroVel.Models
         /// <returns></returns>
         public bool IsWeldaniaPro()
         {
-            // Only 12289 qualifies; the ModelValue setter uses this result for IsCompatible.
+            // Only 12289 qualifies; the ModelValue setter adds this result to IsCompatible.
             switch (ModelValue)
             {
                 case 12289:

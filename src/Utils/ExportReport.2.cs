@@ -139,7 +139,7 @@ namespace LanroVel.Utils
                 expConend.Append("\r\n" + formateParStr(T._("最小值") + "(" + Consts.Public.Sensor1Name + ")", strTempValue));
 
                 strTempValue = string.Empty;
-                if (LanroVelar.AverageTemValue == Consts.Default.ErrorValueSoftware || LanroVelar.MinTemValue == Consts.Default.ErrorValueSoftware)
+                if (LanroVelar.AverageTemValue == Consts.Default.ErrorValueSoftware || LanroVelar.AverageTemValue == Consts.Default.ErrorValueSoftware)
                 {
                     strTempValue = Consts.Default.NotApplicable;
                 }
@@ -161,7 +161,7 @@ namespace LanroVel.Utils
                 expConend.Append("\r\n" + formateParStr(T._("平均值") + "(" + Consts.Public.Sensor1Name + ")", strTempValue));
 
                 strTempValue = string.Empty;
-                strTempValue = LanroVelar.FirstTiggeredHumiDSC.ToString();
+                strTempValue = LanroVelar.FirstTiggeredTempDSC.ToString();
                 if (LanroVelar.Sensor2AlarmAviable)
                 {
                     strTempValue = strTempValue + "/" + LanroVelar.FirstTiggeredHumiDSC;
@@ -199,7 +199,7 @@ namespace LanroVel.Utils
                 else
                 {
                     tempStr.Append("    " + LanroVelar.LowerLimitTempDSC[0] + Consts.Public.Sensor1Unit);
-                    tempStr.Append("    " + LanroVelar.AlarmStatusUpTempDesc[0]);
+                    tempStr.Append("    " + LanroVelar.AlarmStatusDownTempDesc[0]);
 
                 }
                 expConend.Append(tempStr + "\r\n");
@@ -228,7 +228,7 @@ namespace LanroVel.Utils
                     else
                     {
                         tempStr.Append("    " + LanroVelar.LowerLimitHumiDSC[0] + Consts.Public.Sensor2Unit);
-                        tempStr.Append("    " + LanroVelar.AlarmStatusUpHumiDesc[0]);
+                        tempStr.Append("    " + LanroVelar.AlarmStatusDownHumiDesc[0]);
                     }
                     expConend.Append(tempStr + "\r\n");
                 }

@@ -40,9 +40,9 @@ namespace LanroVel.Utils
             try
             {
                 // 先打开根目录
-                key.OpenSubKey(root, true);
+                RegistryKey rootKey = key.OpenSubKey(root, true);
                 //创建子项  子项可以自由增删。
-                key.CreateSubKey(registFileName);
+                rootKey.CreateSubKey(registFileName);
                 return true;
             }
             catch (Exception)

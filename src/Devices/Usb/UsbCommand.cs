@@ -537,6 +537,10 @@ namespace LanroVel.Devices.Usb
         /// <param name="item"></param>
         public void StopDeviceWork(Models.USBParameters item)
         {
+            // Flag and Error still hold the previous request's result; both are cleared first so
+            // that a refused stop is reported through Error alone.
+            Flag = false;
+            Error = false;
             // Stopping is allowed only in device state 7, which the existing comment describes as
             // recording.
             if (item.DeviceStateValue == 7)//记录中 可以停止记录
