@@ -28,7 +28,7 @@ namespace LanroVel
             cusb.EParametersLoaded += (p, dsn) => { parameters = p; PrintParameters(p, dsn); };
             cusb.EDeviceDisconnected += dsn => Console.WriteLine(T._("设备断开") + ": " + dsn);
             cusb.EDownloadProgress += (current, total, message) => Console.WriteLine(T._("下载") + ": " + current + "/" + total + " " + message);
-            cusb.EDownloadComplete += p => { downloaded = p; PrintRecords(p); };
+            cusb.EDownloadComplete += p => { parameters = downloaded = p; PrintRecords(p); };
             cusb.EFirmwareUpdateProgress += (current, total, message) => Console.WriteLine(T._("固件升级") + ": " + current + "/" + total + " " + message);
             cusb.EFirmwareUpdateComplete += p => Console.WriteLine(T._("固件升级结束"));
             cusb.ENotify += (error, message) => Console.WriteLine((error ? "! " : "") + message);
