@@ -227,6 +227,10 @@ namespace LanroVel.Models
         public abstract string[] LowerLimitHumiDSC { get; }
         public abstract string AlarmModeTempDesc { get; }
         public virtual List<int> AlarmModeTempCollection { get; set; } = new List<int>();
+        /// <summary>
+        /// Sets which alarm levels are in use from the alarm mode and limits. The rules are the
+        /// model's own (USBParameters); every parameter kind shares none beyond them.
+        /// </summary>
         public virtual void SetAlarmParStatus()
         {
         }
