@@ -537,8 +537,8 @@ namespace LanroVel.Devices.Usb
         /// <param name="item"></param>
         public void StopDeviceWork(Models.USBParameters item)
         {
-            // Flag and Error still hold the previous request's result; both are cleared first so
-            // that a refused stop is reported through Error alone.
+            // Flag and Error are cleared first, as every other request does, so that a refused stop
+            // is reported through Error alone and not as the previous request's success.
             Flag = false;
             Error = false;
             // Stopping is allowed only in device state 7, which the existing comment describes as
