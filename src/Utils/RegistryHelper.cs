@@ -12,8 +12,8 @@ namespace LanroVel.Utils
     class RegistryHelper
     {
         /// <summary>
-        /// addRegistItem, SetRegistryData and DeleteRegist reassign key. Later calls then work
-        /// relative to whichever key was opened last rather than the SOFTWARE root.
+        /// The SOFTWARE root the methods open their paths under; they open other keys beside it
+        /// and leave it unchanged.
         /// </summary>
         private RegistryKey key;
 
@@ -43,6 +43,7 @@ namespace LanroVel.Utils
                 RegistryKey rootKey = key.OpenSubKey(root, true);
                 //创建子项  子项可以自由增删。
                 rootKey.CreateSubKey(registFileName);
+                rootKey.Close();
                 return true;
             }
             catch (Exception)
@@ -63,9 +64,10 @@ namespace LanroVel.Utils
             try
             {
                 // 先打开更目录root
-                key = key.OpenSubKey(root, true);
+                RegistryKey rootKey = key.OpenSubKey(root, true);
                 //设置键名以及键值数据
-                key.SetValue(valueName, valueDefaultValue);
+                rootKey.SetValue(valueName, valueDefaultValue);
+                rootKey.Close();
                 return true;
             }
             catch (Exception)
@@ -90,6 +92,7 @@ namespace LanroVel.Utils
                 {
                     value = OpenKey.GetValue(name).ToString();
                 }
+                OpenKey?.Close();
                 return value;
             }
             catch (Exception ex)
@@ -104,12 +107,12 @@ namespace LanroVel.Utils
         /// <returns></returns>
         public bool SetRegistryData(string rootPath,  string name, string value)
         {
-            // rootPath is resolved from HKLM itself, not from the WOW6432Node root, and the opened
-            // key replaces key.
+            // rootPath is resolved from HKLM itself, not from the WOW6432Node root.
             try
             {
-                key = Registry.LocalMachine.OpenSubKey(rootPath, true);
-                key.SetValue( name, value);
+                RegistryKey rootKey = Registry.LocalMachine.OpenSubKey(rootPath, true);
+                rootKey.SetValue( name, value);
+                rootKey.Close();
                 return true;
             }
             catch (Exception ex)
@@ -126,13 +129,15 @@ namespace LanroVel.Utils
         /// <param name="name">要删除的项目名</param>
         public void DeleteRegist(RegistryKey root, string subkey, string name)
         {
-            key = root.OpenSubKey(subkey, true);
-            string[] oldNames = key.GetSubKeyNames();
+            RegistryKey openKey = root.OpenSubKey(subkey, true);
+            if (openKey == null) return;    // nothing to delete under a missing folder
+            string[] oldNames = openKey.GetSubKeyNames();
             foreach (string oldName in oldNames)
             {
                 if (oldName == name) //找到要删除的项目 
-                    key.DeleteSubKeyTree(name);
+                    openKey.DeleteSubKeyTree(name);
             }
+            openKey.Close();
         }
 
         /// <summary>

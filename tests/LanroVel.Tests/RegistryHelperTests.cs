@@ -39,14 +39,16 @@ namespace LanroVel.Tests
             Assert.False(h.IsRegistryExist(sub, null));
 
             Assert.Equal("", h.GetRegistryData(path, "lang"));
-            Assert.True(new RegistryHelper().addRegistItem(path, "lang", "zh"));
+            // One helper for every call: none of them may move the root the next one starts from.
+            Assert.True(h.addRegistItem(path, "lang", "zh"));
+            Assert.True(h.addRegistItem(path, "unit", "C"));
             Assert.Equal("zh", h.GetRegistryData(path, "lang"));
-            Assert.True(new RegistryHelper().SetRegistryData(Base + "\\" + path, "lang", "en"));
+            Assert.True(h.SetRegistryData(Base + "\\" + path, "lang", "en"));
             Assert.Equal("en", h.GetRegistryData(path, "lang"));
             Assert.True(h.IsValueExist(Registry.LocalMachine.OpenSubKey(Base + "\\" + path), "lang"));
-            Assert.False(h.IsValueExist(Registry.LocalMachine.OpenSubKey(Base + "\\" + path), "unit"));
+            Assert.False(h.IsValueExist(Registry.LocalMachine.OpenSubKey(Base + "\\" + path), "mode"));
 
-            new RegistryHelper().DeleteRegist(Registry.LocalMachine, Base + "\\" + app, sub);
+            h.DeleteRegist(Registry.LocalMachine, Base + "\\" + app, sub);
             Assert.Null(Registry.LocalMachine.OpenSubKey(Base + "\\" + path));
             Assert.True(h.IsRegistryExist(app, null));
         }
@@ -61,6 +63,9 @@ namespace LanroVel.Tests
             Assert.Equal("", h.GetRegistryData(app, "lang"));
             Assert.False(h.SetRegistryData(Base + "\\" + app, "lang", "en"));
             Assert.False(h.addRegistItem(app, "lang", "zh"));
+            h.DeleteRegist(Registry.LocalMachine, Base + "\\" + app, sub);
+            Assert.True(h.CreateRegistFile("", app));
+            Assert.True(h.IsRegistryExist(app, null));
         }
     }
 }
