@@ -241,11 +241,11 @@ namespace LanroVel.Monitor
             int isExit = currCmd.MonitorInsertOrOut();
             int count = currCmd.GetDeviceCount();
             // The first time a device count is seen, preDeviceCount is 0, so the count is only
-            // recorded and no disconnect is raised. Either way the method returns true, so doWork
-            // restarts its pass.
+            // recorded and no disconnect is raised unless the device is already gone. Either way
+            // the method returns true, so doWork restarts its pass.
             if (currCmd != null && (isExit == -1 || preDeviceCount != count))
             {
-                    if (preDeviceCount != 0)
+                    if (preDeviceCount != 0 || isExit == -1)
                     {
                         dissConnect();        // 设备断开
                     }

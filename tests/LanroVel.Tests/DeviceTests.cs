@@ -1,4 +1,5 @@
 using LanroVel.Consts;
+using LanroVel.Devices.Usb;
 using LanroVel.Models;
 using LanroVel.Monitor;
 using System;
@@ -187,6 +188,33 @@ namespace LanroVel.Tests
             f.Cusb.SetParameters(p, 0);
             Assert.Equal(Tuple.Create(true, T._("启动时间错误，请进入配置页面修改定时启动时间")), Next(f.Notes));
             Assert.Equal(Tuple.Create(true, T._("参数设置失败")), Next(f.Notes));
+        }
+
+        /// <summary>
+        /// UsbCommand on its own, as the monitor drives it: every request ends in Flag or Error.
+        /// </summary>
+        [Fact]
+        public void Job4_UsbCommandEndsEachRequestWithFlagOrError()
+        {
+            new UsbCommand();   // no device to listen to
+            USBParameters p = Plug(Memory(9, 20)).Item1;
+            var cmd = new UsbCommand(USB.SupportDevice[0]);
+            Func<bool> ends = () => SpinWait.SpinUntil(() => cmd.Flag || cmd.Error, 5000);
+
+            // A command that has not read this logger still sends all packets of p's protocol.
+            cmd.SetParameter(p);
+            Assert.True(ends() && cmd.Flag);
+            Assert.Contains("state=7", File.ReadAllLines(f.File));
+
+            // p still counts the 20 records that the set has cleared: the download fails.
+            cmd.GetRecord(p, false);
+            Assert.True(ends() && cmd.Error);
+
+            File.Delete(f.File);
+            Next(f.Disconnected);
+            cmd.SetParameter(p);
+            Assert.True(cmd.Error);
+            Assert.Equal("disconnect", cmd.Message);
         }
 
         [Fact]

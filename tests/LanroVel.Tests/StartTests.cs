@@ -38,6 +38,8 @@ namespace LanroVel.Tests
                 {
                     string serial = WaitFor(lines, "序列号: ");
                     WaitFor(lines, "已记录次数: 20");
+                    // CUSB's next pass notes the new device count and drops requests made before it.
+                    System.Threading.Thread.Sleep(300);
                     program.StandardInput.WriteLine("download");
                     WaitFor(lines, "下载完成: 20");
                     program.StandardInput.WriteLine("export " + report);

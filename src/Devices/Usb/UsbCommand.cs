@@ -146,9 +146,9 @@ namespace LanroVel.Devices.Usb
         /// </summary>
         void Init()
         {
-            // DeviceHID is only assigned in the DeviceID constructor. The parameterless
-            // constructor reaches this line with DeviceHID null.
-            DeviceHID.DataReceived += new EventHandler<report>(Device_DataReceived);
+            // DeviceHID is only assigned in the DeviceID constructor; the parameterless
+            // constructor has no device to listen to.
+            if (DeviceHID != null) DeviceHID.DataReceived += new EventHandler<report>(Device_DataReceived);
             RcItem = new Models.USBParameters();
             CmdType = RcCommandType.GetParam;
             Flag = false;
@@ -214,11 +214,12 @@ namespace LanroVel.Devices.Usb
                     {
                         RcItem = DataFactory.ParseParameter(_paramlist);
 
-                        // An incompatible device leaves Flag false and Error false, so callers
-                        // waiting on either flag see neither one set.
+                        // An incompatible device is refused through Error, so callers waiting on
+                        // either flag finish.
                         if (!RcItem.IsCompatible)
                         {
                             Flag = false;
+                            Error = true;
                             return;
                         }
 
@@ -379,6 +380,7 @@ namespace LanroVel.Devices.Usb
             }
             catch (Exception)//发送失败1 USB无反应 2 COM正常
             {
+                Error = true;
             }
         }
 
@@ -505,12 +507,14 @@ namespace LanroVel.Devices.Usb
             int device_result = DeviceHID.CheckDevicePresent();
             if (device_result != 0 && device_result != 1)
             {
+                Message = "disconnect";
+                Error = true;
                 return;
             }
 
+            RcItem = item;
             Initval();
             CmdType = RcCommandType.SetParam;
-            RcItem = item;
             // GetListForSet is called twice with the same item: once for the packets and once for
             // the result code.
             _setParamsList = DataFactory.GetListForSet(RcItem).Item1;
@@ -614,9 +618,10 @@ namespace LanroVel.Devices.Usb
             _dataPacketSum = 0;
             _packetLenLast = 0;
 
-            // The number of settings packets depends on the protocol of the previous RcItem: 5 by
-            // default, 6 for protocol 22 and above, and 7 when the device name can be set, which
-            // overrides the protocol value. RcItem must not be null when this runs.
+            // The number of settings packets depends on RcItem's protocol (SetParameter assigns the
+            // item it writes first): 5 by default, 6 for protocol 22 and above, and 7 when the
+            // device name can be set, which overrides the protocol value. RcItem must not be null
+            // when this runs.
             if (RcItem.ProtocolVersion >= 22) _setParCount = 6;//MDHB
             else _setParCount = 5;//COM统一协议默认
             if (RcItem.DeviceNameSetAvailable)
