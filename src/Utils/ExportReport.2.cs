@@ -351,6 +351,8 @@ namespace LanroVel.Utils
                 {
                     tmpTxt = spliceTxtContentCom(ListPar[0]);
                 }
+                // An empty text means the report could not be built.
+                if (tmpTxt == "") return false;
 
                 // Signature and audit sections go after the records, and each adds nothing when it
                 // has no entries.
