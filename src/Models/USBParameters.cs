@@ -2426,7 +2426,7 @@ namespace LanroVel.Models
                 case 21: //TemMini
                     if (serial.Length != 12)
                         return false;
-                    if (serial.Substring(0, 3) == "TMM")
+                    if (serial.Substring(0, 3) != "TMM")
                         return false;
                     // 校验序列号是否存在非数字字符
                     for (int i = 3; i <= serial.Length - 3; i++)
@@ -5982,7 +5982,7 @@ namespace LanroVel.Models
         /// <summary>
         /// 下限湿度参数输入框不可用时的值
         /// </summary>
-        public override float UnsedLowerSensor2 { get => base.UnsedLowerSensor1; set => base.UnsedLowerSensor2 = value; }
+        public override float UnsedLowerSensor2 { get => base.UnsedLowerSensor2; set => base.UnsedLowerSensor2 = value; }
         /// <summary>
         /// 按键提示音
         /// </summary>
@@ -6642,7 +6642,7 @@ namespace LanroVel.Models
         /// 设备是否支持TL100静默升级至2.0（仅1.0与1.5）
         /// </summary>
         /// <returns></returns>
-        public bool IsTlog100v15to20 { get => ModelValue == 45216 && FirmwareVersionValue > 15 && FirmwareVersionValue < 20; }
+        public bool IsTlog100v15to20 { get => ModelValue == 45216 && FirmwareVersionValue >= 15 && FirmwareVersionValue < 20; }
         /// <summary>
         /// 能否静默升级
         /// </summary>
@@ -6650,7 +6650,7 @@ namespace LanroVel.Models
         {
             get
             {
-                // Both sides are evaluated (&). True only for model 45216 on firmware 16-19 that
+                // Both sides are evaluated (&). True only for model 45216 on firmware 15-19 that
                 // also passes CanUpdateFirmware.
                 return CanUpdateFirmware() & IsTlog100v15to20;
             }

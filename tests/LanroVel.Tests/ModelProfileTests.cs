@@ -147,6 +147,8 @@ namespace LanroVel.Tests
         {
             Assert.True(Make(51).SetSerialNum("EL0123456789"));
             Assert.False(Make(51).SetSerialNum("EL01234567X9"));
+            Assert.True(Make(21).SetSerialNum("TMM123400042"));
+            Assert.False(Make(21).SetSerialNum("EMQ123400042"));
             Assert.True(Make(55).SetSerialNum("any"));
             Assert.False(Make(999).SetSerialNum("TM0001X00042"));
         }
