@@ -322,12 +322,12 @@ namespace LanroVel.Models
                 List<int> alarmCollection = new List<int>();
                 // Stored first because IsWeldaniaPro at the end of this setter reads ModelValue.
                 base.ModelValue = value;
-                // Unused-limit markers for the cases that take b/d/e/f: ±400 from protocol 35 on,
+                // Unused-limit markers for the cases that take them: ±400 from protocol 35 on,
                 // ±300 before. The other cases use a fixed ±300 or ±400 whatever the protocol.
-                float b = ProtocolVersion >= 35 ? 400 : 300;
-                float d = ProtocolVersion >= 35 ? -400 : -300;
-                float e = ProtocolVersion >= 35 ? 400 : 300;
-                float f = ProtocolVersion >= 35 ? -400 : -300;
+                float unusedUpper1 = ProtocolVersion >= 35 ? 400 : 300;
+                float unusedLower1 = ProtocolVersion >= 35 ? -400 : -300;
+                float unusedUpper2 = ProtocolVersion >= 35 ? 400 : 300;
+                float unusedLower2 = ProtocolVersion >= 35 ? -400 : -300;
                 // The mark function needs protocol 56 or later; case 12289/12290 forces it off
                 // again.
                 this.MarkFuncAvailable = ProtocolVersion >= 56;
@@ -817,10 +817,10 @@ namespace LanroVel.Models
                         PdfLanguageAvailable = true;
                         MeasureRangeTempUpperC = 70;
                         MeasureRangeTempLowerC = -30;
-                        UnsedUpperSensor1 = b;
-                        UnsedLowerSensor1 = d;
-                        UnsedUpperSensor2 = e;
-                        UnsedLowerSensor2 = f;
+                        UnsedUpperSensor1 = unusedUpper1;
+                        UnsedLowerSensor1 = unusedLower1;
+                        UnsedUpperSensor2 = unusedUpper2;
+                        UnsedLowerSensor2 = unusedLower2;
                         IlluminationAviable = false;
                         DeviceNameSetAvailable = false;
                         KeyToneAllowAvailable = false;
@@ -850,10 +850,10 @@ namespace LanroVel.Models
                         PdfLanguageAvailable = true;
                         MeasureRangeTempUpperC = 150;
                         MeasureRangeTempLowerC = -95;
-                        UnsedUpperSensor1 = b;
-                        UnsedLowerSensor1 = d;
-                        UnsedUpperSensor2 = e;
-                        UnsedLowerSensor2 = f;
+                        UnsedUpperSensor1 = unusedUpper1;
+                        UnsedLowerSensor1 = unusedLower1;
+                        UnsedUpperSensor2 = unusedUpper2;
+                        UnsedLowerSensor2 = unusedLower2;
                         IlluminationAviable = false;
                         DeviceNameSetAvailable = false;
                         KeyToneAllowAvailable = false;
@@ -883,10 +883,10 @@ namespace LanroVel.Models
                         PdfLanguageAvailable = true;
                         MeasureRangeTempUpperC = 70;
                         MeasureRangeTempLowerC = -30;
-                        UnsedUpperSensor1 = b;
-                        UnsedLowerSensor1 = d;
-                        UnsedUpperSensor2 = e;
-                        UnsedLowerSensor2 = f;
+                        UnsedUpperSensor1 = unusedUpper1;
+                        UnsedLowerSensor1 = unusedLower1;
+                        UnsedUpperSensor2 = unusedUpper2;
+                        UnsedLowerSensor2 = unusedLower2;
                         IlluminationAviable = false;
                         DeviceNameSetAvailable = false;
                         KeyToneAllowAvailable = false;
@@ -916,10 +916,10 @@ namespace LanroVel.Models
                         PdfLanguageAvailable = true;
                         MeasureRangeTempUpperC = 70;
                         MeasureRangeTempLowerC = -30;
-                        UnsedUpperSensor1 = b;
-                        UnsedLowerSensor1 = d;
-                        UnsedUpperSensor2 = e;
-                        UnsedLowerSensor2 = f;
+                        UnsedUpperSensor1 = unusedUpper1;
+                        UnsedLowerSensor1 = unusedLower1;
+                        UnsedUpperSensor2 = unusedUpper2;
+                        UnsedLowerSensor2 = unusedLower2;
                         IlluminationAviable = false;
                         DeviceNameSetAvailable = false;
                         KeyToneAllowAvailable = false;
@@ -949,10 +949,10 @@ namespace LanroVel.Models
                         PdfLanguageAvailable = true;
                         MeasureRangeTempUpperC = 70;
                         MeasureRangeTempLowerC = -30;
-                        UnsedUpperSensor1 = b;
-                        UnsedLowerSensor1 = d;
-                        UnsedUpperSensor2 = e;
-                        UnsedLowerSensor2 = f;
+                        UnsedUpperSensor1 = unusedUpper1;
+                        UnsedLowerSensor1 = unusedLower1;
+                        UnsedUpperSensor2 = unusedUpper2;
+                        UnsedLowerSensor2 = unusedLower2;
                         IlluminationAviable = false;
                         DeviceNameSetAvailable = false;
                         KeyToneAllowAvailable = false;
@@ -982,10 +982,10 @@ namespace LanroVel.Models
                         PdfLanguageAvailable = true;
                         MeasureRangeTempUpperC = 85;
                         MeasureRangeTempLowerC = -40;
-                        UnsedUpperSensor1 = b;
-                        UnsedLowerSensor1 = d;
-                        UnsedUpperSensor2 = e;
-                        UnsedLowerSensor2 = f;
+                        UnsedUpperSensor1 = unusedUpper1;
+                        UnsedLowerSensor1 = unusedLower1;
+                        UnsedUpperSensor2 = unusedUpper2;
+                        UnsedLowerSensor2 = unusedLower2;
                         IlluminationAviable = false;
                         DeviceNameSetAvailable = false;
                         KeyToneAllowAvailable = false;
@@ -1015,10 +1015,10 @@ namespace LanroVel.Models
                         PdfLanguageAvailable = true;
                         MeasureRangeTempUpperC = 85;
                         MeasureRangeTempLowerC = -40;
-                        UnsedUpperSensor1 = b;
-                        UnsedLowerSensor1 = d;
-                        UnsedUpperSensor2 = e;
-                        UnsedLowerSensor2 = f;
+                        UnsedUpperSensor1 = unusedUpper1;
+                        UnsedLowerSensor1 = unusedLower1;
+                        UnsedUpperSensor2 = unusedUpper2;
+                        UnsedLowerSensor2 = unusedLower2;
                         IlluminationAviable = false;
                         DeviceNameSetAvailable = false;
                         KeyToneAllowAvailable = false;
@@ -1048,10 +1048,10 @@ namespace LanroVel.Models
                         PdfLanguageAvailable = true;
                         MeasureRangeTempUpperC = 70;
                         MeasureRangeTempLowerC = -30;
-                        UnsedUpperSensor1 = b;
-                        UnsedLowerSensor1 = d;
-                        UnsedUpperSensor2 = e;
-                        UnsedLowerSensor2 = f;
+                        UnsedUpperSensor1 = unusedUpper1;
+                        UnsedLowerSensor1 = unusedLower1;
+                        UnsedUpperSensor2 = unusedUpper2;
+                        UnsedLowerSensor2 = unusedLower2;
                         IlluminationAviable = false;
                         DeviceNameSetAvailable = false;
                         KeyToneAllowAvailable = false;
@@ -1116,10 +1116,10 @@ namespace LanroVel.Models
                         PdfLanguageAvailable = false;
                         MeasureRangeTempUpperC = 85;
                         MeasureRangeTempLowerC = -40;
-                        UnsedUpperSensor1 = b;
-                        UnsedLowerSensor1 = d;
-                        UnsedUpperSensor2 = e;
-                        UnsedLowerSensor2 = f;
+                        UnsedUpperSensor1 = unusedUpper1;
+                        UnsedLowerSensor1 = unusedLower1;
+                        UnsedUpperSensor2 = unusedUpper2;
+                        UnsedLowerSensor2 = unusedLower2;
                         IlluminationAviable = true;
                         DeviceNameSetAvailable = false;
                         KeyToneAllowAvailable = false;
@@ -1149,10 +1149,10 @@ namespace LanroVel.Models
                         PdfLanguageAvailable = false;
                         MeasureRangeTempUpperC = 70;
                         MeasureRangeTempLowerC = -30;
-                        UnsedUpperSensor1 = b;
-                        UnsedLowerSensor1 = d;
-                        UnsedUpperSensor2 = e;
-                        UnsedLowerSensor2 = f;
+                        UnsedUpperSensor1 = unusedUpper1;
+                        UnsedLowerSensor1 = unusedLower1;
+                        UnsedUpperSensor2 = unusedUpper2;
+                        UnsedLowerSensor2 = unusedLower2;
                         IlluminationAviable = true;
                         DeviceNameSetAvailable = false;
                         KeyToneAllowAvailable = false;
@@ -1182,10 +1182,10 @@ namespace LanroVel.Models
                         PdfLanguageAvailable = false;
                         MeasureRangeTempUpperC = 70;
                         MeasureRangeTempLowerC = -30;
-                        UnsedUpperSensor1 = b;
-                        UnsedLowerSensor1 = d;
-                        UnsedUpperSensor2 = e;
-                        UnsedLowerSensor2 = f;
+                        UnsedUpperSensor1 = unusedUpper1;
+                        UnsedLowerSensor1 = unusedLower1;
+                        UnsedUpperSensor2 = unusedUpper2;
+                        UnsedLowerSensor2 = unusedLower2;
                         IlluminationAviable = true;
                         DeviceNameSetAvailable = false;
                         KeyToneAllowAvailable = false;
@@ -1215,10 +1215,10 @@ namespace LanroVel.Models
                         PdfLanguageAvailable = true;
                         MeasureRangeTempUpperC = 150;
                         MeasureRangeTempLowerC = -95;
-                        UnsedUpperSensor1 = b;
-                        UnsedLowerSensor1 = d;
-                        UnsedUpperSensor2 = e;
-                        UnsedLowerSensor2 = f;
+                        UnsedUpperSensor1 = unusedUpper1;
+                        UnsedLowerSensor1 = unusedLower1;
+                        UnsedUpperSensor2 = unusedUpper2;
+                        UnsedLowerSensor2 = unusedLower2;
                         IlluminationAviable = false;
                         DeviceNameSetAvailable = false;
                         KeyToneAllowAvailable = false;
@@ -1248,10 +1248,10 @@ namespace LanroVel.Models
                         PdfLanguageAvailable = true;
                         MeasureRangeTempUpperC = 85;
                         MeasureRangeTempLowerC = -40;
-                        UnsedUpperSensor1 = b;
-                        UnsedLowerSensor1 = d;
-                        UnsedUpperSensor2 = e;
-                        UnsedLowerSensor2 = f;
+                        UnsedUpperSensor1 = unusedUpper1;
+                        UnsedLowerSensor1 = unusedLower1;
+                        UnsedUpperSensor2 = unusedUpper2;
+                        UnsedLowerSensor2 = unusedLower2;
                         IlluminationAviable = false;
                         DeviceNameSetAvailable = false;
                         KeyToneAllowAvailable = false;
@@ -1347,10 +1347,10 @@ namespace LanroVel.Models
                         PdfLanguageAvailable = true;
                         MeasureRangeTempUpperC = 85;
                         MeasureRangeTempLowerC = -40;
-                        UnsedUpperSensor1 = b;
-                        UnsedLowerSensor1 = d;
-                        UnsedUpperSensor2 = e;
-                        UnsedLowerSensor2 = f;
+                        UnsedUpperSensor1 = unusedUpper1;
+                        UnsedLowerSensor1 = unusedLower1;
+                        UnsedUpperSensor2 = unusedUpper2;
+                        UnsedLowerSensor2 = unusedLower2;
                         IlluminationAviable = false;
                         DeviceNameSetAvailable = false;
                         KeyToneAllowAvailable = false;
@@ -1479,10 +1479,10 @@ namespace LanroVel.Models
                         PdfLanguageAvailable = true;
                         MeasureRangeTempUpperC = 70;
                         MeasureRangeTempLowerC = -30;
-                        UnsedUpperSensor1 = b;
-                        UnsedLowerSensor1 = d;
-                        UnsedUpperSensor2 = e;
-                        UnsedLowerSensor2 = f;
+                        UnsedUpperSensor1 = unusedUpper1;
+                        UnsedLowerSensor1 = unusedLower1;
+                        UnsedUpperSensor2 = unusedUpper2;
+                        UnsedLowerSensor2 = unusedLower2;
                         IlluminationAviable = false;
                         DeviceNameSetAvailable = true;
                         KeyToneAllowAvailable = false;
@@ -1710,10 +1710,10 @@ namespace LanroVel.Models
                         PdfLanguageAvailable = true;
                         MeasureRangeTempUpperC = 150;
                         MeasureRangeTempLowerC = -196;
-                        UnsedUpperSensor1 = b;
-                        UnsedLowerSensor1 = d;
-                        UnsedUpperSensor2 = e;
-                        UnsedLowerSensor2 = f;
+                        UnsedUpperSensor1 = unusedUpper1;
+                        UnsedLowerSensor1 = unusedLower1;
+                        UnsedUpperSensor2 = unusedUpper2;
+                        UnsedLowerSensor2 = unusedLower2;
                         IlluminationAviable = false;
                         DeviceNameSetAvailable = false;
                         KeyToneAllowAvailable = false;
@@ -1809,10 +1809,10 @@ namespace LanroVel.Models
                         PdfLanguageAvailable = false;
                         MeasureRangeTempUpperC = 60;
                         MeasureRangeTempLowerC = -30;
-                        UnsedUpperSensor1 = b;
-                        UnsedLowerSensor1 = d;
-                        UnsedUpperSensor2 = e;
-                        UnsedLowerSensor2 = f;
+                        UnsedUpperSensor1 = unusedUpper1;
+                        UnsedLowerSensor1 = unusedLower1;
+                        UnsedUpperSensor2 = unusedUpper2;
+                        UnsedLowerSensor2 = unusedLower2;
                         IlluminationAviable = false;
                         DeviceNameSetAvailable = false;
                         KeyToneAllowAvailable = true;
@@ -1842,10 +1842,10 @@ namespace LanroVel.Models
                         PdfLanguageAvailable = false;
                         MeasureRangeTempUpperC = 60;
                         MeasureRangeTempLowerC = -30;
-                        UnsedUpperSensor1 = b;
-                        UnsedLowerSensor1 = d;
-                        UnsedUpperSensor2 = e;
-                        UnsedLowerSensor2 = f;
+                        UnsedUpperSensor1 = unusedUpper1;
+                        UnsedLowerSensor1 = unusedLower1;
+                        UnsedUpperSensor2 = unusedUpper2;
+                        UnsedLowerSensor2 = unusedLower2;
                         IlluminationAviable = false;
                         DeviceNameSetAvailable = false;
                         KeyToneAllowAvailable = true;
@@ -1875,10 +1875,10 @@ namespace LanroVel.Models
                         PdfLanguageAvailable = true;
                         MeasureRangeTempUpperC = 85;
                         MeasureRangeTempLowerC = -40;
-                        UnsedUpperSensor1 = b;
-                        UnsedLowerSensor1 = d;
-                        UnsedUpperSensor2 = e;
-                        UnsedLowerSensor2 = f;
+                        UnsedUpperSensor1 = unusedUpper1;
+                        UnsedLowerSensor1 = unusedLower1;
+                        UnsedUpperSensor2 = unusedUpper2;
+                        UnsedLowerSensor2 = unusedLower2;
                         IlluminationAviable = false;
                         DeviceNameSetAvailable = false;
                         KeyToneAllowAvailable = false;
@@ -1908,10 +1908,10 @@ namespace LanroVel.Models
                         PdfLanguageAvailable = true;
                         MeasureRangeTempUpperC = 85;
                         MeasureRangeTempLowerC = -40;
-                        UnsedUpperSensor1 = b;
-                        UnsedLowerSensor1 = d;
-                        UnsedUpperSensor2 = e;
-                        UnsedLowerSensor2 = f;
+                        UnsedUpperSensor1 = unusedUpper1;
+                        UnsedLowerSensor1 = unusedLower1;
+                        UnsedUpperSensor2 = unusedUpper2;
+                        UnsedLowerSensor2 = unusedLower2;
                         IlluminationAviable = false;
                         DeviceNameSetAvailable = false;
                         KeyToneAllowAvailable = false;
@@ -1941,10 +1941,10 @@ namespace LanroVel.Models
                         PdfLanguageAvailable = false;
                         MeasureRangeTempUpperC = 60;
                         MeasureRangeTempLowerC = -30;
-                        UnsedUpperSensor1 = b;
-                        UnsedLowerSensor1 = d;
-                        UnsedUpperSensor2 = e;
-                        UnsedLowerSensor2 = f;
+                        UnsedUpperSensor1 = unusedUpper1;
+                        UnsedLowerSensor1 = unusedLower1;
+                        UnsedUpperSensor2 = unusedUpper2;
+                        UnsedLowerSensor2 = unusedLower2;
                         IlluminationAviable = false;
                         DeviceNameSetAvailable = false;
                         KeyToneAllowAvailable = false;
@@ -1974,10 +1974,10 @@ namespace LanroVel.Models
                         PdfLanguageAvailable = true;
                         MeasureRangeTempUpperC = 70;
                         MeasureRangeTempLowerC = -30;
-                        UnsedUpperSensor1 = b;
-                        UnsedLowerSensor1 = d;
-                        UnsedUpperSensor2 = e;
-                        UnsedLowerSensor2 = f;
+                        UnsedUpperSensor1 = unusedUpper1;
+                        UnsedLowerSensor1 = unusedLower1;
+                        UnsedUpperSensor2 = unusedUpper2;
+                        UnsedLowerSensor2 = unusedLower2;
                         IlluminationAviable = false;
                         DeviceNameSetAvailable = false;
                         KeyToneAllowAvailable = false;
@@ -2009,10 +2009,10 @@ namespace LanroVel.Models
                         PdfLanguageAvailable = true;
                         MeasureRangeTempUpperC = 70;
                         MeasureRangeTempLowerC = -30;
-                        UnsedUpperSensor1 = b;
-                        UnsedLowerSensor1 = d;
-                        UnsedUpperSensor2 = e;
-                        UnsedLowerSensor2 = f;
+                        UnsedUpperSensor1 = unusedUpper1;
+                        UnsedLowerSensor1 = unusedLower1;
+                        UnsedUpperSensor2 = unusedUpper2;
+                        UnsedLowerSensor2 = unusedLower2;
                         IlluminationAviable = false;
                         DeviceNameSetAvailable = false;
                         KeyToneAllowAvailable = false;
@@ -2043,10 +2043,10 @@ namespace LanroVel.Models
                         PdfLanguageAvailable = true;
                         MeasureRangeTempUpperC = 85;
                         MeasureRangeTempLowerC = -40;
-                        UnsedUpperSensor1 = b;
-                        UnsedLowerSensor1 = d;
-                        UnsedUpperSensor2 = e;
-                        UnsedLowerSensor2 = f;
+                        UnsedUpperSensor1 = unusedUpper1;
+                        UnsedLowerSensor1 = unusedLower1;
+                        UnsedUpperSensor2 = unusedUpper2;
+                        UnsedLowerSensor2 = unusedLower2;
                         IlluminationAviable = false;
                         DeviceNameSetAvailable = false;
                         KeyToneAllowAvailable = false;
@@ -2077,10 +2077,10 @@ namespace LanroVel.Models
                         PdfLanguageAvailable = true;
                         MeasureRangeTempUpperC = 85;
                         MeasureRangeTempLowerC = -40;
-                        UnsedUpperSensor1 = b;
-                        UnsedLowerSensor1 = d;
-                        UnsedUpperSensor2 = e;
-                        UnsedLowerSensor2 = f;
+                        UnsedUpperSensor1 = unusedUpper1;
+                        UnsedLowerSensor1 = unusedLower1;
+                        UnsedUpperSensor2 = unusedUpper2;
+                        UnsedLowerSensor2 = unusedLower2;
                         IlluminationAviable = false;
                         DeviceNameSetAvailable = false;
                         KeyToneAllowAvailable = false;
@@ -2111,10 +2111,10 @@ namespace LanroVel.Models
                         PdfLanguageAvailable = true;
                         MeasureRangeTempUpperC = 70;
                         MeasureRangeTempLowerC = -30;
-                        UnsedUpperSensor1 = b;
-                        UnsedLowerSensor1 = d;
-                        UnsedUpperSensor2 = e;
-                        UnsedLowerSensor2 = f;
+                        UnsedUpperSensor1 = unusedUpper1;
+                        UnsedLowerSensor1 = unusedLower1;
+                        UnsedUpperSensor2 = unusedUpper2;
+                        UnsedLowerSensor2 = unusedLower2;
                         IlluminationAviable = false;
                         DeviceNameSetAvailable = false;
                         KeyToneAllowAvailable = false;
@@ -2145,10 +2145,10 @@ namespace LanroVel.Models
                         PdfLanguageAvailable = true;
                         MeasureRangeTempUpperC = 70;
                         MeasureRangeTempLowerC = -30;
-                        UnsedUpperSensor1 = b;
-                        UnsedLowerSensor1 = d;
-                        UnsedUpperSensor2 = e;
-                        UnsedLowerSensor2 = f;
+                        UnsedUpperSensor1 = unusedUpper1;
+                        UnsedLowerSensor1 = unusedLower1;
+                        UnsedUpperSensor2 = unusedUpper2;
+                        UnsedLowerSensor2 = unusedLower2;
                         IlluminationAviable = false;
                         DeviceNameSetAvailable = false;
                         KeyToneAllowAvailable = false;
@@ -2179,10 +2179,10 @@ namespace LanroVel.Models
                         PdfLanguageAvailable = true;
                         MeasureRangeTempUpperC = 85;
                         MeasureRangeTempLowerC = -40;
-                        UnsedUpperSensor1 = b;
-                        UnsedLowerSensor1 = d;
-                        UnsedUpperSensor2 = e;
-                        UnsedLowerSensor2 = f;
+                        UnsedUpperSensor1 = unusedUpper1;
+                        UnsedLowerSensor1 = unusedLower1;
+                        UnsedUpperSensor2 = unusedUpper2;
+                        UnsedLowerSensor2 = unusedLower2;
                         IlluminationAviable = false;
                         DeviceNameSetAvailable = false;
                         KeyToneAllowAvailable = false;
@@ -2213,10 +2213,10 @@ namespace LanroVel.Models
                         PdfLanguageAvailable = true;
                         MeasureRangeTempUpperC = 85;
                         MeasureRangeTempLowerC = -40;
-                        UnsedUpperSensor1 = b;
-                        UnsedLowerSensor1 = d;
-                        UnsedUpperSensor2 = e;
-                        UnsedLowerSensor2 = f;
+                        UnsedUpperSensor1 = unusedUpper1;
+                        UnsedLowerSensor1 = unusedLower1;
+                        UnsedUpperSensor2 = unusedUpper2;
+                        UnsedLowerSensor2 = unusedLower2;
                         IlluminationAviable = false;
                         DeviceNameSetAvailable = false;
                         KeyToneAllowAvailable = false;
@@ -2247,10 +2247,10 @@ namespace LanroVel.Models
                         PdfLanguageAvailable = true;
                         MeasureRangeTempUpperC = 150;
                         MeasureRangeTempLowerC = -196;
-                        UnsedUpperSensor1 = b;
-                        UnsedLowerSensor1 = d;
-                        UnsedUpperSensor2 = e;
-                        UnsedLowerSensor2 = f;
+                        UnsedUpperSensor1 = unusedUpper1;
+                        UnsedLowerSensor1 = unusedLower1;
+                        UnsedUpperSensor2 = unusedUpper2;
+                        UnsedLowerSensor2 = unusedLower2;
                         IlluminationAviable = false;
                         DeviceNameSetAvailable = true;
                         KeyToneAllowAvailable = false;
@@ -2395,8 +2395,7 @@ namespace LanroVel.Models
             get
             {
                 // Firmware is stored in tenths: 23 → "V2.3", 5 → "V0.5".
-                string deviceVersionDesc = "V" + (FirmwareVersionValue / 10.0).ToString("0.0");
-                return deviceVersionDesc;
+                return "V" + (FirmwareVersionValue / 10.0).ToString(Default.OneDecimalPoint);
             }
         }
 
@@ -3493,10 +3492,10 @@ namespace LanroVel.Models
         {
             // First byte of the sixth character: 49-57 are '1'-'9' and 65-67 are 'A'-'C' in ASCII,
             // so '0' and letters from 'D' on are rejected. Index 6 is not checked.
-            Byte[] m = System.Text.Encoding.Default.GetBytes(serial.Substring(5, 1));
-            var n = m[0];
+            Byte[] sixthChar = System.Text.Encoding.Default.GetBytes(serial.Substring(5, 1));
+            var code = sixthChar[0];
             int maxValue = 99999;
-            if (!(n >= 49 && n <= 57 || n >= 65 && n <= 67))
+            if (!(code >= 49 && code <= 57 || code >= 65 && code <= 67))
             {
                 return false;
             }
@@ -3942,8 +3941,7 @@ namespace LanroVel.Models
                 // marker is returned. Writes into it are lost and the base limits stay hidden.
                 if (!Sensor2AlarmAviable && !Template)
                 {
-                    float[] array = new float[3] { UnsedUpperSensor2, UnsedUpperSensor2, UnsedUpperSensor2 };
-                    return array;
+                    return new float[3] { UnsedUpperSensor2, UnsedUpperSensor2, UnsedUpperSensor2 };
                 }
                 return base.UpperLimitHumiValue;
             }
@@ -3959,8 +3957,7 @@ namespace LanroVel.Models
             {
                 if (!Sensor2AlarmAviable && !Template)
                 {
-                    float[] array = new float[] { UnsedLowerSensor2, UnsedLowerSensor2, UnsedLowerSensor2 };
-                    return array;
+                    return new float[] { UnsedLowerSensor2, UnsedLowerSensor2, UnsedLowerSensor2 };
                 }
                 return base.LowerLimitHumiValue;
             }
@@ -4323,24 +4320,24 @@ namespace LanroVel.Models
             {
                 // 1 if any entry of the four status arrays is 1, else 0; the result is also stored
                 // into the base value.
-                int temp = 0;
-                foreach (int a in AlarmStatusUpTempValue)
+                int alarm = 0;
+                foreach (int status in AlarmStatusUpTempValue)
                 {
-                    if (a == 1) temp = 1;
+                    if (status == 1) alarm = 1;
                 }
-                foreach (int b in AlarmStatusDownTempValue)
+                foreach (int status in AlarmStatusDownTempValue)
                 {
-                    if (b == 1) temp = 1;
+                    if (status == 1) alarm = 1;
                 }
-                foreach (int c in AlarmStatusUpHumiValue)
+                foreach (int status in AlarmStatusUpHumiValue)
                 {
-                    if (c == 1) temp = 1;
+                    if (status == 1) alarm = 1;
                 }
-                foreach (int d in AlarmStatusDownHumiValue)
+                foreach (int status in AlarmStatusDownHumiValue)
                 {
-                    if (d == 1) temp = 1;
+                    if (status == 1) alarm = 1;
                 }
-                base.DeviceAlarmStatusValue = temp;
+                base.DeviceAlarmStatusValue = alarm;
                 return base.DeviceAlarmStatusValue;
             }
         }
@@ -4633,10 +4630,8 @@ namespace LanroVel.Models
         {
             get
             {
-                string Desc = String.Empty;
                 // 0 is English; any other value is Chinese.
-                Desc = base.PdfLanguageValue == 0 ? T._("英文") : T._("中文");
-                return Desc;
+                return base.PdfLanguageValue == 0 ? T._("英文") : T._("中文");
             }
         }
         public override List<string> PdfLanguageCollection
@@ -4917,10 +4912,10 @@ namespace LanroVel.Models
                 if (IsConvertCOMToUSB())
                 {
                     string hour = "0";
-                    string min = "0";
+                    string tenths = "0";
                     hour = (DelayTimeValue / 360).ToString();
-                    min = (DelayTimeValue % 360 / 36).ToString();
-                    base.DelayTimeDSC = hour + "." + min;
+                    tenths = (DelayTimeValue % 360 / 36).ToString();
+                    base.DelayTimeDSC = hour + "." + tenths;
                 }
                 else
                 {
@@ -5889,20 +5884,14 @@ namespace LanroVel.Models
             // -01:00", 12 → "UTC +12:00".
             if (hour > 12)
             {
-                int value = (hour - 24);
-                string str = value.ToString("00");
-                stringBuilder.Append(str);
+                stringBuilder.Append((hour - 24).ToString("00"));
             }
             else
             {
-                string str = "+" + hour.ToString("00");
-                stringBuilder.Append(str);
+                stringBuilder.Append("+" + hour.ToString("00"));
             }
             stringBuilder.Append(":");
-            string strMin;
-            strMin = min.ToString("00");
-
-            stringBuilder.Append(strMin);
+            stringBuilder.Append(min.ToString("00"));
 
             return stringBuilder.ToString();
         }
@@ -5939,8 +5928,7 @@ namespace LanroVel.Models
                     int seperate = zone.IndexOf(":");
                     // Two digits after the first colon: "UTC +05:45" → 45. No colon or bad digits
                     // give 0.
-                    int min = Convert.ToInt32(zone.Substring(seperate + 1, 2));
-                    return min;
+                    return Convert.ToInt32(zone.Substring(seperate + 1, 2));
                 }
                 return 0;
             }
@@ -6208,14 +6196,12 @@ namespace LanroVel.Models
         //通过软件识别:温度型;
         public bool isTemLog20()
         {
-            var a = base.ModelValue == 4116;
-            return a;
+            return base.ModelValue == 4116;
         }
         //通过软件识别:温湿度型;
         public bool isTemLog20H()
         {
-            var a = base.ModelValue == 4372;
-            return a;
+            return base.ModelValue == 4372;
         }
         /// <summary>
         /// TEM ★
@@ -6394,20 +6380,17 @@ namespace LanroVel.Models
         //是否LogEt8系列小组1
         public bool IsLogEt8Series_1()
         {
-            var a = LanroVel.Consts.USB.DeviceSeriesModelMap.ContainsKey(1) && LanroVel.Consts.USB.DeviceSeriesModelMap[1].Contains(ModelValue);
-            return a;
+            return LanroVel.Consts.USB.DeviceSeriesModelMap.ContainsKey(1) && LanroVel.Consts.USB.DeviceSeriesModelMap[1].Contains(ModelValue);
         }
         //是否LogEt8系列小组2
         public bool IsLogEt8Series_2()
         {
-            var a = LanroVel.Consts.USB.DeviceSeriesModelMap.ContainsKey(2) && LanroVel.Consts.USB.DeviceSeriesModelMap[2].Contains(ModelValue);
-            return a;
+            return LanroVel.Consts.USB.DeviceSeriesModelMap.ContainsKey(2) && LanroVel.Consts.USB.DeviceSeriesModelMap[2].Contains(ModelValue);
         }
         //是否LogEt8系列小组3
         public bool IsLogEt8Series_3()
         {
-            var a = LanroVel.Consts.USB.DeviceSeriesModelMap.ContainsKey(3) && LanroVel.Consts.USB.DeviceSeriesModelMap[3].Contains(ModelValue);
-            return a;
+            return LanroVel.Consts.USB.DeviceSeriesModelMap.ContainsKey(3) && LanroVel.Consts.USB.DeviceSeriesModelMap[3].Contains(ModelValue);
         }
 
         //设备是否支持升级
