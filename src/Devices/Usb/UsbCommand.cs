@@ -243,21 +243,21 @@ namespace LanroVel.Devices.Usb
                         // less than _dataPacketSum.
                         Message = "sending record(" + _upPacketCount + "/" + _dataPacketSum + ") (" + (_upPacketCount * 100 / _dataPacketSum) + "%) ";
                         if (!TransmissionProgress.ContainsKey("CurrentNumber"))
-                            this.TransmissionProgress.Add("CurrentNumber", _upPacketCount * 6);
+                            this.TransmissionProgress.Add("CurrentNumber", _upPacketCount * _packetLen);
                         else
-                            this.TransmissionProgress["CurrentNumber"] = _upPacketCount * 6;
+                            this.TransmissionProgress["CurrentNumber"] = _upPacketCount * _packetLen;
                         // Requests the next 6 records; the start offset is the packet count times
                         // 6, so after 3 replies the request starts at record 18.
-                        byte[] cmd = DataFactory.GetListForRecord(_upPacketCount * 6, _packetLen);
+                        byte[] cmd = DataFactory.GetListForRecord(_upPacketCount * _packetLen, _packetLen);
                         SendCommand(cmd);
                     }
                     //数据下载完成 进行解析
                     else
                     {
                         if (!TransmissionProgress.ContainsKey("CurrentNumber"))
-                            this.TransmissionProgress.Add("CurrentNumber", (_upPacketCount - 1) * 6 + _packetLenLast);
+                            this.TransmissionProgress.Add("CurrentNumber", (_upPacketCount - 1) * _packetLen + _packetLenLast);
                         else
-                            this.TransmissionProgress["CurrentNumber"] = (_upPacketCount - 1) * 6 + _packetLenLast;
+                            this.TransmissionProgress["CurrentNumber"] = (_upPacketCount - 1) * _packetLen + _packetLenLast;
                         dt = DataFactory.ListToDataTable(_datalist, RcItem.RecordsNumberActual, RcItem);
                         RcItem.RecordDT = dt;
                         Message = "data all received!";
@@ -349,15 +349,8 @@ namespace LanroVel.Devices.Usb
 
                     FirmwareUpdateProgress["CurrentNumber"] = _firmwarePkgSendCount;
 
-                    // canContinue is always true here, so every reply advances to the next
-                    // firmware package.
-                    bool canContinue = true;
-
-                    if (canContinue == true)
-                    {
-                        /** send next package */
-                        _firmwarePkgSendCount++;
-                    }
+                    /** send next package */
+                    _firmwarePkgSendCount++;
 
                     // Completion is checked before cancellation, so a cancel that arrives with the
                     // last reply still reports success.
@@ -649,32 +642,32 @@ namespace LanroVel.Devices.Usb
         /// The packet count is the ceiling of records divided by 6, with the remainder in the last
         /// packet. For example, 20 records give 4 packets, and the last one holds 2.
         /// </summary>
-        void uploadPacketNumber(bool Model)
+        void uploadPacketNumber(bool isShadow)
         {
-            if (Model == false)
+            if (isShadow == false)
             {
-                if (RcItem.RecordsNumberActual % 6 == 0)//单包6 整除
+                if (RcItem.RecordsNumberActual % _packetLen == 0)//单包6 整除
                 {
-                    _dataPacketSum = RcItem.RecordsNumberActual / 6;
-                    _packetLenLast = 6;
+                    _dataPacketSum = RcItem.RecordsNumberActual / _packetLen;
+                    _packetLenLast = _packetLen;
                 }
                 else
                 {
-                    _dataPacketSum = RcItem.RecordsNumberActual / 6 + 1;//取整 多余数据装于最后一包
-                    _packetLenLast = RcItem.RecordsNumberActual % 6;
+                    _dataPacketSum = RcItem.RecordsNumberActual / _packetLen + 1;//取整 多余数据装于最后一包
+                    _packetLenLast = RcItem.RecordsNumberActual % _packetLen;
                 }
             }
             else
             {
-                if ((RcItem.RecordsNumberActual + RcItem.ShadowNumber) % 6 == 0)//单包6 整除
+                if ((RcItem.RecordsNumberActual + RcItem.ShadowNumber) % _packetLen == 0)//单包6 整除
                 {
-                    _dataPacketSum = (RcItem.RecordsNumberActual + RcItem.ShadowNumber) / 6;
-                    _packetLenLast = 6;
+                    _dataPacketSum = (RcItem.RecordsNumberActual + RcItem.ShadowNumber) / _packetLen;
+                    _packetLenLast = _packetLen;
                 }
                 else
                 {
-                    _dataPacketSum = (RcItem.RecordsNumberActual + RcItem.ShadowNumber) / 6 + 1;//取整 多余数据装于最后一包
-                    _packetLenLast = (RcItem.RecordsNumberActual + RcItem.ShadowNumber) % 6;
+                    _dataPacketSum = (RcItem.RecordsNumberActual + RcItem.ShadowNumber) / _packetLen + 1;//取整 多余数据装于最后一包
+                    _packetLenLast = (RcItem.RecordsNumberActual + RcItem.ShadowNumber) % _packetLen;
                 }
                 // In shadow mode the shadow count is added to RcItem.RecordsNumberActual, which
                 // changes the caller's item. A second call with the same item would add it again.
@@ -688,8 +681,7 @@ namespace LanroVel.Devices.Usb
         /// <returns></returns>
         public int MonitorInsertOrOut()
         {
-            int result = DeviceHID.MonitorDevice();
-            return result;
+            return DeviceHID.MonitorDevice();
         }
 
         /// <summary>
@@ -730,24 +722,23 @@ namespace LanroVel.Devices.Usb
                 StringBuilder sbAddData = new StringBuilder();
                 sbAddData.Append((i + 1).ToString() + ":");
 
-                string a1 = Convert.ToDateTime(item.MarkRecordList[i].Time).ToString(Consts.Default.DateTimeFormat);
-                sbAddData.Append(a1 + " ");
+                sbAddData.Append(item.MarkRecordList[i].Time.ToString(Consts.Default.DateTimeFormat) + " ");
                 #region
                 // A paused mark shows only the pause text for temperature, but humidity is still
                 // shown when Sensor2 is enabled.
-                if (item.MarkRecordList[i].Pause.ToString() == "1")
+                if (item.MarkRecordList[i].Pause == 1)
                 {
                     temp = T._("暂停" );
                 }
-                else if ((float)item.MarkRecordList[i].Temp == -1010f)
+                else if (item.MarkRecordList[i].Temp == -1010f)
                 {
                     temp = T._("USB");
                 }
-                else if ((float)item.MarkRecordList[i].Temp == -1000f)
+                else if (item.MarkRecordList[i].Temp == Consts.Default.ErrorValueSoftware)
                 {
                     temp = T._("NC");
                 }
-                else if ((float)item.MarkRecordList[i].Temp == -1110f)
+                else if (item.MarkRecordList[i].Temp == -1110f)
                 {
                     temp = T._("低电压");
                 }
@@ -758,15 +749,15 @@ namespace LanroVel.Devices.Usb
 
                 if (item.Sensor2AlarmAviable)
                 {
-                    if ((float)item.MarkRecordList[i].Hum == -1010f)
+                    if (item.MarkRecordList[i].Hum == -1010f)
                     {
                         humi = T._("USB");
                     }
-                    else if ((float)item.MarkRecordList[i].Hum == -1000f)
+                    else if (item.MarkRecordList[i].Hum == Consts.Default.ErrorValueSoftware)
                     {
                         humi = T._("NC");
                     }
-                    else if ((float)item.MarkRecordList[i].Hum == -1110f)
+                    else if (item.MarkRecordList[i].Hum == -1110f)
                     {
                         humi = T._("低电压");
                     }
@@ -782,7 +773,7 @@ namespace LanroVel.Devices.Usb
                 list.Add(sbAddData.ToString());
                 // RecordDT.Rows[0] must exist, so marks can only be formatted when at least one
                 // record row was parsed.
-                if (Convert.ToDateTime(item.MarkRecordList[i].Time) >= Convert.ToDateTime(item.RecordDT.Rows[0]["Time"])) {
+                if (item.MarkRecordList[i].Time >= Convert.ToDateTime(item.RecordDT.Rows[0]["Time"])) {
 
                     item.MarkCountAvailable += 1;
                 }
