@@ -241,16 +241,16 @@ namespace LanroVel.Utils
                 // widths.
                 if (LanroVelar.Sensor2AlarmAviable)
                 {
-                    expConend.Append(T._("序号").ToString().PadLeft(10, ' ')
-                       + T._("时间").ToString().PadLeft(IsWin10 ? 30 : 26, ' ')
-                       + T._("温度").ToString().PadLeft(7, ' ') + Consts.Public.Sensor1Unit
-                       + T._("湿度").ToString().PadLeft(10, ' ') + Consts.Public.Sensor2Unit + "\r\n");
+                    expConend.Append(T._("序号").PadLeft(10, ' ')
+                       + T._("时间").PadLeft(IsWin10 ? 30 : 26, ' ')
+                       + T._("温度").PadLeft(7, ' ') + Consts.Public.Sensor1Unit
+                       + T._("湿度").PadLeft(10, ' ') + Consts.Public.Sensor2Unit + "\r\n");
                 }
                 else
                 {
-                    expConend.Append(T._("序号").ToString().PadLeft(10, ' ')
-                       + T._("时间").ToString().PadLeft(IsWin10 ? 30 : 26, ' ')
-                       + T._("温度").ToString().PadLeft(IsWin10 ? 10 : 8, ' ') + Consts.Public.Sensor1Unit + "\r\n");
+                    expConend.Append(T._("序号").PadLeft(10, ' ')
+                       + T._("时间").PadLeft(IsWin10 ? 30 : 26, ' ')
+                       + T._("温度").PadLeft(IsWin10 ? 10 : 8, ' ') + Consts.Public.Sensor1Unit + "\r\n");
                 }
 
                 string tmpString = string.Empty;
@@ -485,12 +485,12 @@ namespace LanroVel.Utils
         /// "°C". Example: "12.3°C/54.9°F" becomes "12.3°C". A two-space string, a "°C" at index 0,
         /// other models and any exception all return the input unchanged.
         /// </summary>
-        public string GetMarkRecord(USBParameters uSBParameters,string markRecord)
+        public string GetMarkRecord(USBParameters p,string markRecord)
         {
             string tmpMarkRecord = markRecord;
             try
             {
-                if (uSBParameters.ModelValue == 53256 && uSBParameters.SensorTypeTempDesc == T._("内置"))
+                if (p.ModelValue == 53256 && p.SensorTypeTempDesc == T._("内置"))
                 {
                     if (tmpMarkRecord != "  ")
                     {
