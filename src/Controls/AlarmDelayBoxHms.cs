@@ -135,7 +135,7 @@ namespace LanroVel.Controls
         private System.Windows.Forms.Label lblHour;
         private System.Windows.Forms.ComboBox cbxMinute;
         private System.Windows.Forms.Label lblMinute;
-        private System.Windows.Forms.Label lblDay;
+        private System.Windows.Forms.Label lblSecond;
         private System.Windows.Forms.ComboBox cbxSecond;
         /// <summary> 
         /// 清理所有正在使用的资源。
@@ -162,7 +162,7 @@ namespace LanroVel.Controls
             this.lblHour = new System.Windows.Forms.Label();
             this.cbxMinute = new System.Windows.Forms.ComboBox();
             this.lblMinute = new System.Windows.Forms.Label();
-            this.lblDay = new System.Windows.Forms.Label();
+            this.lblSecond = new System.Windows.Forms.Label();
             this.cbxSecond = new System.Windows.Forms.ComboBox();
             this.SuspendLayout();
             // 
@@ -208,15 +208,15 @@ namespace LanroVel.Controls
             this.lblMinute.TabIndex = 5;
             this.lblMinute.Text = "M";
             // 
-            // lblDay
+            // lblSecond
             // 
-            this.lblDay.AutoSize = true;
-            this.lblDay.Font = new System.Drawing.Font("Arial", 7.5F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lblDay.Location = new System.Drawing.Point(173, 2);
-            this.lblDay.Name = "lblDay";
-            this.lblDay.Size = new System.Drawing.Size(14, 13);
-            this.lblDay.TabIndex = 7;
-            this.lblDay.Text = "S";
+            this.lblSecond.AutoSize = true;
+            this.lblSecond.Font = new System.Drawing.Font("Arial", 7.5F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lblSecond.Location = new System.Drawing.Point(173, 2);
+            this.lblSecond.Name = "lblSecond";
+            this.lblSecond.Size = new System.Drawing.Size(14, 13);
+            this.lblSecond.TabIndex = 7;
+            this.lblSecond.Text = "S";
             // 
             // cbxSecond
             // 
@@ -233,7 +233,7 @@ namespace LanroVel.Controls
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.Controls.Add(this.lblDay);
+            this.Controls.Add(this.lblSecond);
             this.Controls.Add(this.cbxSecond);
             this.Controls.Add(this.lblMinute);
             this.Controls.Add(this.cbxMinute);
