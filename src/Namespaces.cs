@@ -1,4 +1,4 @@
-// Namespaces that the first commit names only in using lines; they hold nothing here.
+// Namespaces that the other files name only in using lines; they hold nothing here.
 namespace LanroVel.Language { }
 namespace LanroVel.Locale { }
 namespace LanroVel.BelsaviaHandlers { }

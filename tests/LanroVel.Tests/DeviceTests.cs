@@ -12,7 +12,7 @@ using Xunit;
 namespace LanroVel.Tests
 {
     /// <summary>
-    /// The one CUSB (a singleton) for every device job, on a stand-in logger whose memory is a
+    /// The one CUSB (a singleton) for every device test, on a stand-in logger whose memory is a
     /// temp file; the events it raises are collected here.
     /// </summary>
     public class LoggerFixture : IDisposable
@@ -47,7 +47,8 @@ namespace LanroVel.Tests
     }
 
     /// <summary>
-    /// Jobs 1-7 through CUSB and the stand-in logger; each test plugs in the logger memory it needs.
+    /// Connect, download, cancel, set, stop, firmware and unplug through CUSB and the stand-in
+    /// logger; each test plugs in the logger memory it needs.
     /// </summary>
     public class DeviceTests : IClassFixture<LoggerFixture>
     {
@@ -113,7 +114,7 @@ namespace LanroVel.Tests
         }
 
         [Fact]
-        public void Job1_ConnectReadsTheLoggersSettings()
+        public void ConnectReadsTheLoggersSettings()
         {
             var loaded = Plug(Memory(7, 20));
             USBParameters p = loaded.Item1;
@@ -126,7 +127,7 @@ namespace LanroVel.Tests
         }
 
         [Fact]
-        public void Job2_DownloadRecordsAlsoWithShadowData()
+        public void DownloadRecordsAlsoWithShadowData()
         {
             USBParameters p = Plug(Memory(7, 20, shadow: 2)).Item1;
             f.Cusb.Download(p);
@@ -150,7 +151,7 @@ namespace LanroVel.Tests
         }
 
         [Fact]
-        public void Job3_CancelARunningDownload()
+        public void CancelARunningDownload()
         {
             USBParameters p = Plug(Memory(7, 3000)).Item1;
             f.Progress = (current, total) => f.Cusb.DownloadCancel();
@@ -166,7 +167,7 @@ namespace LanroVel.Tests
         }
 
         [Fact]
-        public void Job4_SetParametersAndQuickFormatThenReconnect()
+        public void SetParametersAndQuickFormatThenReconnect()
         {
             USBParameters p = Plug(Memory(9, 20)).Item1;
             p.IntervalValue = 60;
@@ -194,7 +195,7 @@ namespace LanroVel.Tests
         /// UsbCommand on its own, as the monitor drives it: every request ends in Flag or Error.
         /// </summary>
         [Fact]
-        public void Job4_UsbCommandEndsEachRequestWithFlagOrError()
+        public void UsbCommandEndsEachRequestWithFlagOrError()
         {
             new UsbCommand();   // no device to listen to
             USBParameters p = Plug(Memory(9, 20)).Item1;
@@ -218,7 +219,7 @@ namespace LanroVel.Tests
         }
 
         [Fact]
-        public void Job5_StopARecordingLoggerAndRefuseAStoppedOne()
+        public void StopARecordingLoggerAndRefuseAStoppedOne()
         {
             USBParameters p = Plug(Memory(7, 20)).Item1;
             f.Cusb.SetStop(p);
@@ -232,7 +233,7 @@ namespace LanroVel.Tests
         }
 
         [Fact]
-        public void Job6_FirmwareUpdateWithProgressAndCancel()
+        public void FirmwareUpdateWithProgressAndCancel()
         {
             USBParameters p = Plug(Memory(7, 20)).Item1;
             int total = 0;
@@ -257,7 +258,7 @@ namespace LanroVel.Tests
         }
 
         [Fact]
-        public void Job7_UnpluggedLoggerIsNoticedAndConnectsAgain()
+        public void UnpluggedLoggerIsNoticedAndConnectsAgain()
         {
             Plug(Memory(7, 20));
             File.Move(f.File, f.File + ".away");

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace LanroVel.Tests
 {
-    // Jobs 9 (model profile), 10 (serial check) and 11 (time zones) through USBParameters.
+    // Model profile, serial check and time zones through USBParameters.
     public class ModelProfileTests
     {
         // The setter reads ProtocolVersion and FirmwareVersionValue, so they go first.
@@ -29,7 +29,7 @@ namespace LanroVel.Tests
             Assert.Equal("12.0", p.DelayTimeMaxValueDSC);
             Assert.Equal(new[] { T._("英文") }, p.PdfLanguageCollection);
             Assert.False(p.DispalyTimeAvailable);
-            Assert.True(p.IsCompatible); // fails while slip 1 stands
+            Assert.True(p.IsCompatible);
         }
 
         [Fact]

@@ -7,7 +7,7 @@ using Xunit;
 namespace LanroVel.Tests
 {
     /// <summary>
-    /// Job 19: the console start, driven with typed commands against the stand-in logger.
+    /// The console start, driven with typed commands against the stand-in logger.
     /// </summary>
     public class StartTests
     {

@@ -7,7 +7,7 @@ using Xunit;
 namespace LanroVel.Tests
 {
     /// <summary>
-    /// Jobs 12 and 13: statistics and alarms from RecordDT, and the alarm limit checks.
+    /// Statistics and alarms from RecordDT, and the alarm limit checks.
     /// </summary>
     public class StatisticsTests
     {
