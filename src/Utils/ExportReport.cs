@@ -23,40 +23,40 @@ namespace LanroVel.Utils
             // Lower-case first so upper-case unit letters still match the lower-case patterns
             // below.
             timeStringDHMS = timeStringDHMS.ToLower();
-            string dayTime = "0d";
-            if (timeStringDHMS.StartsWith(dayTime))
+            string zeroUnit = "0d";
+            if (timeStringDHMS.StartsWith(zeroUnit))
             {
-                timeStringDHMS = timeStringDHMS.Replace(dayTime, string.Empty);
+                timeStringDHMS = timeStringDHMS.Replace(zeroUnit, string.Empty);
                 timeStringDHMS = timeStringDHMS.Trim();
             }
-            dayTime = "0h";
-            if (timeStringDHMS.StartsWith(dayTime))
+            zeroUnit = "0h";
+            if (timeStringDHMS.StartsWith(zeroUnit))
             {
-                timeStringDHMS = timeStringDHMS.Replace(dayTime, string.Empty);
+                timeStringDHMS = timeStringDHMS.Replace(zeroUnit, string.Empty);
                 timeStringDHMS = timeStringDHMS.Trim();
             }
             // A zero hour after a non-zero day sits mid-string; the leading space keeps it from
             // matching inside values such as " 10h".
-            dayTime = " " + dayTime;
-            timeStringDHMS = timeStringDHMS.Replace(dayTime, string.Empty);
+            zeroUnit = " " + zeroUnit;
+            timeStringDHMS = timeStringDHMS.Replace(zeroUnit, string.Empty);
             timeStringDHMS = timeStringDHMS.Trim();
 
-            dayTime = "0m";
-            if (timeStringDHMS.StartsWith(dayTime))
+            zeroUnit = "0m";
+            if (timeStringDHMS.StartsWith(zeroUnit))
             {
-                timeStringDHMS = timeStringDHMS.Replace(dayTime, string.Empty);
+                timeStringDHMS = timeStringDHMS.Replace(zeroUnit, string.Empty);
                 timeStringDHMS = timeStringDHMS.Trim();
             }
-            dayTime = " " + dayTime;
-            timeStringDHMS = timeStringDHMS.Replace(dayTime, string.Empty);
+            zeroUnit = " " + zeroUnit;
+            timeStringDHMS = timeStringDHMS.Replace(zeroUnit, string.Empty);
             timeStringDHMS = timeStringDHMS.Trim();
 
             // Only a space-prefixed trailing zero is dropped, so a lone "0s" stays. Example: "0d
             // 0h 5m 0s" becomes "5m".
-            dayTime = " 0s";//remove the last
-            if (timeStringDHMS.EndsWith(dayTime))
+            zeroUnit = " 0s";//remove the last
+            if (timeStringDHMS.EndsWith(zeroUnit))
             {
-                timeStringDHMS = timeStringDHMS.Replace(dayTime, string.Empty);
+                timeStringDHMS = timeStringDHMS.Replace(zeroUnit, string.Empty);
                 timeStringDHMS = timeStringDHMS.Trim();
             }
             // If every unit was zero and stripped, return "0s" rather than an empty string.
