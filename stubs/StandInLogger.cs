@@ -187,9 +187,9 @@ namespace LanroVel.Devices.Usb
             DateTime first = DateTime.MaxValue;
             for (int i = 0; i < levels; i++)
             {
-                int up = i;
-                first = Min(first, Alarm(valid, sensor, v => v > upper[up], interval, upperDelay[i], reply, 18 + i, 24 + i * 2, 36 + i * 4));
-                first = Min(first, Alarm(valid, sensor, v => v < lower[up], interval, lowerDelay[i], reply, 21 + i, 30 + i * 2, 48 + i * 4));
+                int level = i;
+                first = Min(first, Alarm(valid, sensor, v => v > upper[level], interval, upperDelay[i], reply, 18 + i, 24 + i * 2, 36 + i * 4));
+                first = Min(first, Alarm(valid, sensor, v => v < lower[level], interval, lowerDelay[i], reply, 21 + i, 30 + i * 2, 48 + i * 4));
             }
             if (first != DateTime.MaxValue) Put(reply, 10, Seconds(first), 4);
             if (levels > 0)

@@ -10,8 +10,8 @@ namespace LanroVel.Consts
     {
         /// <summary>
         /// Model number -> model name, one entry per model the USBParameters.ModelValue setter
-        /// handles; a number not listed is "Unknown" (ModelDesc). Names are those of the code's
-        /// comments; "USB logger N" marks a model no comment names.
+        /// handles; a number not listed is "Unknown" (ModelDesc). Names follow the model comments
+        /// in that setter; "USB logger N" marks a model that has none.
         /// </summary>
         public static Dictionary<ushort, string> ProductIds = new Dictionary<ushort, string>
         {

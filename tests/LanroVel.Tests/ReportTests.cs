@@ -136,7 +136,7 @@ namespace LanroVel.Tests
         {
             var p = new USBParameters { ProtocolVersion = 40, FirmwareVersionValue = 20 };
             p.ModelValue = 12290;
-            p.SensorTempUnitVAL = 0;
+            p.SensorTempUnitVAL = (int)MeasureUnit.Celsius;
             p.RecordDT.Rows.Add(1, T0, 25f, DBNull.Value);
             p.CalculateParameters();
             string text = Export(p);
